@@ -29,6 +29,7 @@ public class CanvasManager : MonoBehaviour
 	public int Coins;
 	public void ShowVidio()
 	{
+		(FindObjectOfType(typeof(AdManager)) as AdManager).ShowAd("rewardedVideo");
 	}
 
 

@@ -18,6 +18,7 @@ public class MainMenu : MonoBehaviour {
 		{
 		Cont = false;
 		}
+		PlayerPrefs.SetInt("Control",Tilt);
 			Application.LoadLevel(1);
 		
 		
@@ -32,6 +33,7 @@ public class MainMenu : MonoBehaviour {
 		{
 		Cont = false;
 		}
+		PlayerPrefs.SetInt("Control",Tilt);
 		Application.LoadLevel(1);
 		
 		

@@ -90,6 +90,6 @@ public class SoundManager : MonoBehaviour {
 	}
 	public void FireSound(Transform Ts){
 		if(PlayerPrefs.GetString ("Sound")=="True")
-		AudioSource.PlayClipAtPoint(LaserGun, Ts.position);
+		AudioSource.PlayClipAtPoint(FireGun, Ts.position);
 	}
 }

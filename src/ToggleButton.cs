@@ -54,6 +54,7 @@ public class ToggleButton : MonoBehaviour {
 		{
 			Plac="Pause";
 		}
+		Place=Plac;
 		
 		if(Buttonm == "Sound")
 		{
