@@ -248,7 +248,7 @@ public static class Levels
 
 	static GameObject Group(string name)
 	{
-		var group = Add<FrontScroler>(name, null, null, true, 0, -8).gameObject;
+		var group = Add<FrontScroler>(name).gameObject;
 		Obj("GS", group);
 		return group;
 	}
