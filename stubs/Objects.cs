@@ -78,7 +78,6 @@ namespace UnityEngine
 		}
 		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 		public static GameObject Find(string name) => Engine.Live().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-		public void SendMessage(string methodName, object value) => Engine.Send(this, methodName, value);
 		public AudioSource audio => GetComponent<AudioSource>();
 		public Renderer renderer => GetComponent<Renderer>();
 	}

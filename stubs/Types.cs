@@ -12,7 +12,6 @@ namespace UnityEngine
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
 		public static Vector2 operator *(Vector2 v, float f) => new Vector2(v.x * f, v.y * f);
-		public override string ToString() => $"({x:0.###}, {y:0.###})";
 	}
 
 	public struct Vector3
@@ -37,7 +36,6 @@ namespace UnityEngine
 	{
 		public float x, y, width, height;
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public override string ToString() => $"(x {x:0.###}, y {y:0.###}, width {width:0.###}, height {height:0.###})";
 	}
 
 	public struct Color
@@ -80,7 +78,7 @@ namespace UnityEngine
 		public static void Log(object message) => Console.WriteLine(message);
 	}
 
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{
