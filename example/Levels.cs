@@ -95,12 +95,11 @@ public static class Levels
 		}
 	}
 
-	static gAMECENTERbUTTON Boards(string name, string me, GameObject noInternet, GameObject parent = null)
+	static void Boards(string name, string me, GameObject noInternet, GameObject parent = null)
 	{
 		var b = Add<gAMECENTERbUTTON>(name, parent);
 		b.Me = me;
 		b.NoInternet = noInternet;
-		return b;
 	}
 
 	// The super ball screen, the coin shop and their panels, at home and at game over.
