@@ -106,7 +106,7 @@ namespace UnityEngine
 		}
 		static void Touch(GameObject a, GameObject b, string message)
 		{
-			if (a.Dead || b.Dead) { contacts.Remove((a, b)); return; }
+			if (a.Dead || b.Dead) return;
 			Send(a, message, new Collision2D { gameObject = b });
 			Send(b, message, new Collision2D { gameObject = a });
 		}
@@ -239,15 +239,7 @@ namespace UnityEngine
 			foreach (var c in map.Values.OfType<MonoBehaviour>())
 				for (var t = c.GetType(); t.Assembly != typeof(Engine).Assembly; t = t.BaseType)
 					foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					{
 						if (f.GetValue(c) is Object o && map.TryGetValue(o, out var to)) f.SetValue(c, to);
-						else if (f.GetValue(c) is Object[] list && list.Any(x => x is object && map.ContainsKey(x)))
-						{
-							var copy = (Object[])list.Clone();
-							for (int i = 0; i < copy.Length; i++) if (copy[i] is object && map.TryGetValue(copy[i], out var x)) copy[i] = x;
-							f.SetValue(c, copy);
-						}
-					}
 		}
 	}
 }

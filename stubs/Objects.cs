@@ -26,7 +26,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			var source = original as GameObject ?? ((Component)original).gameObject;
+			var source = (GameObject)original;
 			var map = new Dictionary<Object, Object>();
 			var clone = Engine.Clone(source, null, map);
 			clone.name = source.name + "(Clone)";
@@ -34,7 +34,7 @@ namespace UnityEngine
 			clone.transform.rotation = rotation;
 			Engine.Remap(map);
 			if (clone.activeInHierarchy) Engine.Activate(clone, true);
-			return original is GameObject ? clone : map[original];
+			return clone;
 		}
 		public static void Destroy(Object obj) => Engine.Destroy(obj);
 		public static void Destroy(Object obj, float t) => Engine.DestroyLater(obj, t);
