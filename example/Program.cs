@@ -85,8 +85,20 @@ public static class Program
 		foreach (var g in Engine.Live().Where(g => name == null || g.name == name))
 		{
 			var text = g.GetComponent<Text>();
+			var renderer = g.GetComponent<Renderer>();
+			var button = g.GetComponent<Button>();
+			var image = g.GetComponent<Image>();
+			var camera = g.GetComponent<Camera>();
+			var rotation = g.transform.rotation;
+			var angle = Math.Atan2(rotation.z, rotation.w) * 360 / Math.PI;
 			Console.WriteLine($"{g.name} [{g.tag}] {(g.activeSelf ? "active" : "inactive")} position {g.transform.position} scale {g.transform.localScale}"
-				+ (text != null ? $" text \"{text.text}\"" : ""));
+				+ (angle != 0 ? $" rotation {angle:0.###}" : "")
+				+ (text != null ? $" text \"{text.text}\"" : "")
+				+ (renderer != null ? $" renderer {(renderer.enabled ? "on" : "off")}" : "")
+				+ (renderer is SpriteRenderer sprite && sprite.sprite != null ? $" sprite {sprite.sprite.name}" : "")
+				+ (button != null ? $" {(button.interactable ? "interactable" : "not interactable")}" : "")
+				+ (image != null ? $" alpha {image.color.a:0.###}" : "")
+				+ (camera != null ? $" rect x {camera.rect.x:0.###} y {camera.rect.y:0.###} width {camera.rect.width:0.###} height {camera.rect.height:0.###}" : ""));
 		}
 	}
 }
