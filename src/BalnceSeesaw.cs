@@ -35,18 +35,18 @@ public class BalnceSeesaw : MonoBehaviour {
 	}
 	void OnTriggerEnter2D(Collider2D other)
 	{
-		if(other.gameObject.tag == "BALL")
+		if(other.gameObject.tag == "Player")
 		{
+			myBool = true;
 		}
-		myBool = true;
 	}
 	void OnTriggerExit2D(Collider2D other)
 	{
-		if(other.gameObject.tag == "BALL")
+		if(other.gameObject.tag == "Player")
 		{
+			myBool = false;
+			StartCoroutine ("NormalizePositions");
 		}
-		myBool = false;
-		StartCoroutine ("NormalizePositions");
 	}
 	IEnumerator NormalizePositions()
 	{
@@ -64,7 +64,7 @@ public class BalnceSeesaw : MonoBehaviour {
 		
 		if(SEESAW.transform.rotation.z>0)
 		{
-			if(SEESAW.transform.rotation.z<100f)
+			if(SEESAW.transform.rotation.z<.7f)
 			{
 				while(SEESAW.transform.rotation.z>0)
 				{

@@ -79,13 +79,13 @@ public class GameController2 : MonoBehaviour {
 		Spawning = StaticPlatform;
 		if(DistructiveSpwn)
 		{
-			Spawning = DistructiveElement[Random.Range(0,5)];
+			Spawning = DistructiveElement[Random.Range(0,10)];
 			DistructiveSpwn = false;
 			return Spawning;
 		}
 		else if(!DistructiveSpwn )
 		{
-			Spawning = SupportiveElement[Random.Range(0,7)];
+			Spawning = SupportiveElement[Random.Range(0,8)];
 			if(scnt >=2)
 			{
 				scnt = 0;

@@ -66,14 +66,14 @@ public class Spawner : MonoBehaviour {
 			// The index is 0 to 34, so Groups must hold 35 slots.
 			tempcount=Random.Range(0,35);
 			
-			if(tempcount != 1 || tempcount != 12 || tempcount != 18 || tempcount !=29 )
+			if(tempcount != 1 && tempcount != 12 && tempcount != 18 && tempcount !=29 )
 			{
 				
 				// At counts 8, 16 and so on, a fixed group is spawned. The counter is not advanced
 				// here; the checkpoint spawned on the next exit advances it.
 				if(GroupCounter%8==0 && GroupCounter!=0)
 				{
-					int t=Random.Range(1,4);
+					int t=Random.Range(1,5);
 					switch(t)
 					{
 					case 1:

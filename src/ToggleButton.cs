@@ -171,12 +171,12 @@ public class ToggleButton : MonoBehaviour {
 			if(IsOn)
 			{
 				PlayerPrefs.SetString("Sound" , "False");
-				GAHelper.LogEvent("Sound","Sound On",Place);
+				GAHelper.LogEvent("Sound","Sound Off",Place);
 			}
 			else
 			{
 				PlayerPrefs.SetString("Sound" , "True");
-				GAHelper.LogEvent("Sound","Sound Off",Place);
+				GAHelper.LogEvent("Sound","Sound On",Place);
 			}
 		}
 		if(Button == "Music")
@@ -185,13 +185,13 @@ public class ToggleButton : MonoBehaviour {
 			{
 				Sm.Muteeee();
 				PlayerPrefs.SetString("Music" , "False");
-				GAHelper.LogEvent("Music","Music On",Place);
+				GAHelper.LogEvent("Music","Music Off",Place);
 			}
 			else
 			{
 				Sm.Playme();
 				PlayerPrefs.SetString("Music" , "True");
-				GAHelper.LogEvent("Music","Music Off",Place);
+				GAHelper.LogEvent("Music","Music On",Place);
 			}
 		}
 		

@@ -24,6 +24,7 @@ public class settingbutton : MonoBehaviour {
 		else
 		{
 			iTween.ScaleTo(BTPanel, new Vector2(1,0), 0.75f);
+			CancelInvoke("closePan");
 			IsOpen=false;
 		}
 	}

@@ -75,7 +75,7 @@ public class JobTests : Play
 		Assert.Equal(1, Count("[Audio] clip FireGun at"));
 		Assert.Equal("False", PlayerPrefs.GetString("Sound"));
 		Assert.True(Shown("SoundOff") && !Shown("SoundOn"));
-		Assert.Contains("Sound, Sound On, Home", GAHelper.Events);
+		Assert.Contains("Sound, Sound Off, Home", GAHelper.Events);
 		Assert.False(Find("SoundManager").GetComponent<AudioSource>().isPlaying);
 		Do("click Settings", "wait 1");
 		Assert.Equal(0.92f, Find("SettingsPanel").transform.localScale.y, 3);
@@ -85,7 +85,7 @@ public class JobTests : Play
 		Assert.False(Find("SoundManager").GetComponent<AudioSource>().isPlaying);
 		Assert.True(Find("Lift").GetComponent<AudioSource>().mute);
 		Do("call GameCanvas OpenCont", "wait 0.02", "click Sound");
-		Assert.Contains("Sound, Sound Off, Pause", GAHelper.Events);
+		Assert.Contains("Sound, Sound On, Pause", GAHelper.Events);
 	}
 
 	[Fact]

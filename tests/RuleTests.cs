@@ -152,20 +152,17 @@ public class RuleTests : Play
 	[Fact]
 	public void GeneratorsAlternateOneDestructiveWithTwoSupportive()
 	{
-		var destructive = new[] { "FireGun(Clone)", "Compressor(Clone)", "BladeChain(Clone)", "Blade(Clone)", "AcidBase(Clone)" };
+		var destructive = new[] { "FireGun", "Compressor", "BladeChain", "Blade", "AcidBase", "Chain", "33PD", "34PD", "35PD", "36PD" };
+		var supportive = new[] { "Platform", "Moving PlatformBig", "moving platformSMALL L", "Seesaw1", "Seesaw2", "Seesaw3", "Wheel", "Chain" };
 		Game();
 		foreach (var (gen, order) in new[] { ("LeftGen", "DSSDSSD"), ("RightGen", "SSSDSSD") })
-		{
-			var made = "";
-			foreach (var _ in order)
+			foreach (var turn in order)
 			{
 				Do("leave Ball " + gen);
 				var clone = Engine.Live().Last(g => g.name.EndsWith("(Clone)"));
-				made += destructive.Contains(clone.name) ? "D" : "S";
+				Assert.Contains(clone.name.Replace("(Clone)", ""), turn == 'D' ? destructive : supportive);
 				Assert.Equal(-16, clone.transform.position.y);
 			}
-			Assert.Equal(order, made);
-		}
 	}
 
 	[Fact]
