@@ -91,8 +91,6 @@ public class GoogleIABPurchase : MonoBehaviour
    
 	public static void mapSkues()
 	{
-		string[] skus = new string[] { ID_100Coins,ID_300Coins,ID_600Coins };
-			
 			OpenIAB.mapSku(ID_100Coins,	OpenIAB_Android.STORE_GOOGLE,	ID_100Coins);
 			OpenIAB.mapSku(ID_300Coins,	OpenIAB_Android.STORE_GOOGLE,	ID_300Coins);
 			OpenIAB.mapSku(ID_600Coins,	OpenIAB_Android.STORE_GOOGLE,	ID_600Coins);
@@ -170,7 +168,7 @@ public class GoogleIABPurchase : MonoBehaviour
 
 		ProcessPurchase(purchase.Sku);
 		
-		OpenIAB.consumeProduct(_inventory.GetPurchase(purchase.Sku.ToString()));
+		OpenIAB.consumeProduct(_inventory.GetPurchase(purchase.Sku));
 		
     }
 

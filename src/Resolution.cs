@@ -11,14 +11,14 @@ public class Resolution : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-	targetaspect=(float)320/(float)568;
+	targetaspect=320f/568f;
 	
 	changeres();
 	}
 	public  void changeres()
 	{
     
-	windowaspect = (float)Screen.width / (float)Screen.height;
+	windowaspect = (float)Screen.width / Screen.height;
 
 	float scalewidth = windowaspect / targetaspect;
 

@@ -59,7 +59,7 @@ public class ResolutionCheck : MonoBehaviour {
 		Height = Screen.height;
 		Debug.Log("height"+Height);
 		
-		Aspect = (float)Width / (float)Height;
+		Aspect = Width / Height;
 		Debug.Log ("Screen Aspect "+Aspect);
 		if(Width == 800 || Height <= 4){
 			QualitySettings.masterTextureLimit = 0;

@@ -44,17 +44,14 @@ public class ToggleButton : MonoBehaviour {
 	/// </summary>
 	public void gatTogleState(string Buttonm)
 	{
-		string Plac="";
-		
 		if(Application.loadedLevel==0)
 		{
-			Plac="Home";
+			Place="Home";
 		}
 		else
 		{
-			Plac="Pause";
+			Place="Pause";
 		}
-		Place=Plac;
 		
 		if(Buttonm == "Sound")
 		{
@@ -85,7 +82,7 @@ public class ToggleButton : MonoBehaviour {
 				IsOn=false;
 				G1.SetActive(false);
 				G2.SetActive(true);
-				GAHelper.LogEvent("Music","Music Off",Plac);
+				GAHelper.LogEvent("Music","Music Off",Place);
 				
 			}
 		}

@@ -359,9 +359,7 @@ public class UpdateCoinScore : MonoBehaviour {
 			// so repeat frames after game over do nothing.
 			if(BestScoreF<Mathf.Round(Scoreint))
 			{
-				int MpScore=(int)Mathf.Round(Scoreint);
-				
-				GPS.ReportLeaderBoard(MpScore);
+				GPS.ReportLeaderBoard((int)Mathf.Round(Scoreint));
 				PlayerPrefs.SetFloat("BestScore",Mathf.Round(Scoreint));
 			}
 			BestScore.text=""+Mathf.Round(PlayerPrefs.GetFloat("BestScore"));
