@@ -51,7 +51,7 @@ public class ResolutionCheck : MonoBehaviour {
 	void Start()
 	{
 		
-		MyAspect = (float)800/(float)600;
+		MyAspect = Aspect4x3;
 		
 		Debug.Log("my Aspect "+MyAspect);
 		Width = Screen.width;

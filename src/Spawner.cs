@@ -18,8 +18,8 @@ public class Spawner : MonoBehaviour {
 	
     void Start()
     {
-        // A value of -1 is Unity's never-sleep setting, so the screen stays lit while playing.
-        Screen.sleepTimeout = -1;
+        // The screen stays lit while playing.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 
 	void  OnTriggerExit(Collider other) {		
