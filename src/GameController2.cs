@@ -32,7 +32,7 @@ public class GameController2 : MonoBehaviour {
 	
 	GameObject Spawning ;
 	
-	int scnt;
+	int SupportiveCount;
 	
 	void Start()
 	{
@@ -43,7 +43,7 @@ public class GameController2 : MonoBehaviour {
 		else
 		{
 			DistructiveSpwn = true;
-			scnt = 1;
+			SupportiveCount = 1;
 		}
 	
 		Spawning = StaticPlatform;
@@ -86,12 +86,12 @@ public class GameController2 : MonoBehaviour {
 		else if(!DistructiveSpwn )
 		{
 			Spawning = SupportiveElement[Random.Range(0,8)];
-			if(scnt >=2)
+			if(SupportiveCount >=2)
 			{
-				scnt = 0;
+				SupportiveCount = 0;
 				DistructiveSpwn = true;
 			}
-			scnt++;
+			SupportiveCount++;
 			return Spawning;
 		}		
 		return Spawning;

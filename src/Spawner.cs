@@ -11,7 +11,7 @@ public class Spawner : MonoBehaviour {
 	public GameObject[] Groups;
 	public GameObject[] CheckPoint;
 	
-	int tempcount;
+	int GroupIndex;
 	bool SpawnCheckPoint;
 	
 	int GroupCounter;
@@ -64,9 +64,9 @@ public class Spawner : MonoBehaviour {
 	}
 	void SpawnObjectGroup(){
 			// The index is 0 to 34, so Groups must hold 35 slots.
-			tempcount=Random.Range(0,35);
+			GroupIndex=Random.Range(0,35);
 			
-			if(tempcount != 1 && tempcount != 12 && tempcount != 18 && tempcount !=29 )
+			if(GroupIndex != 1 && GroupIndex != 12 && GroupIndex != 18 && GroupIndex !=29 )
 			{
 				
 				// At counts 8, 16 and so on, a fixed group is spawned. The counter is not advanced
@@ -91,11 +91,11 @@ public class Spawner : MonoBehaviour {
 					}
 					SpawnCheckPoint=true;
 				}
-				else if(Groups[tempcount]!=null)
+				else if(Groups[GroupIndex]!=null)
 				{
-					if(tempcount != 5 || tempcount !=9 || tempcount !=14 || tempcount !=17 || tempcount !=26)
+					if(GroupIndex != 5 || GroupIndex !=9 || GroupIndex !=14 || GroupIndex !=17 || GroupIndex !=26)
 					{
-					Instantiate(Groups[tempcount],transform.position,transform.rotation);
+					Instantiate(Groups[GroupIndex],transform.position,transform.rotation);
 					}
 					else
 					{

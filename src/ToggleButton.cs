@@ -42,7 +42,7 @@ public class ToggleButton : MonoBehaviour {
 	/// Same display refresh as the overload below. This one also logs music-off, tagged "Home" in
 	/// scene 0 and "Pause" elsewhere.
 	/// </summary>
-	public void gatTogleState(string Buttonm)
+	public void gatTogleState(string buttonName)
 	{
 		if(Application.loadedLevel==0)
 		{
@@ -53,7 +53,7 @@ public class ToggleButton : MonoBehaviour {
 			Place="Pause";
 		}
 		
-		if(Buttonm == "Sound")
+		if(buttonName == "Sound")
 		{
 			if(PlayerPrefs.GetString("Sound")=="True")
 			{
@@ -69,7 +69,7 @@ public class ToggleButton : MonoBehaviour {
 			}
 		}
 		
-		if(Buttonm == "Music")
+		if(buttonName == "Music")
 		{
 			if(PlayerPrefs.GetString("Music")=="True")
 			{
@@ -86,7 +86,7 @@ public class ToggleButton : MonoBehaviour {
 				
 			}
 		}
-		if(Buttonm == "NoAds")
+		if(buttonName == "NoAds")
 		{
 			if(PlayerPrefs.GetString("NoAds")=="True")
 			{

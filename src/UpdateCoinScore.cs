@@ -29,7 +29,7 @@ public class UpdateCoinScore : MonoBehaviour {
 	/// <summary>
 	/// Score counts seconds of play and is shown rounded; for example, 41.6 s shows as 42.
 	/// </summary>
-	public static float Scoreint;
+	public static float ScoreSeconds;
 	public static bool Cont;
 	public GameObject BTNS;
 	public GameObject Tap,Tilt;
@@ -150,7 +150,7 @@ public class UpdateCoinScore : MonoBehaviour {
 		{
 			PlayerPrefs.SetFloat("BestScore",0);
 		}
-		Scoreint=0;
+		ScoreSeconds=0;
 	}
 	
 	/// <summary>
@@ -258,47 +258,47 @@ public class UpdateCoinScore : MonoBehaviour {
 		BallMovement.GameOverBool=false;
 		// Buckets the rounded final score for analytics. For example, 50.4 rounds to 50 and is
 		// logged as "31-50".
-		if(Mathf.Round(Scoreint)<=30)
+		if(Mathf.Round(ScoreSeconds)<=30)
 		{
 			GAHelper.LogEvent("Final Score","Score","0-30");
 		}
-		else if(Mathf.Round(Scoreint)>30 && Mathf.Round(Scoreint)<=50)
+		else if(Mathf.Round(ScoreSeconds)>30 && Mathf.Round(ScoreSeconds)<=50)
 		{
 			GAHelper.LogEvent("Final Score","Score","31-50");
 		}
-		else if(Mathf.Round(Scoreint)>50 && Mathf.Round(Scoreint)<=80)
+		else if(Mathf.Round(ScoreSeconds)>50 && Mathf.Round(ScoreSeconds)<=80)
 		{
 			GAHelper.LogEvent("Final Score","Score","51-80");
 		}
-		else if(Mathf.Round(Scoreint)>80 && Mathf.Round(Scoreint)<=100)
+		else if(Mathf.Round(ScoreSeconds)>80 && Mathf.Round(ScoreSeconds)<=100)
 		{
 			GAHelper.LogEvent("Final Score","Score","81-100");
 		}
-		else if(Mathf.Round(Scoreint)>100 && Mathf.Round(Scoreint)<=130)
+		else if(Mathf.Round(ScoreSeconds)>100 && Mathf.Round(ScoreSeconds)<=130)
 		{
 			GAHelper.LogEvent("Final Score","Score","101-130");
 		}
-		else if(Mathf.Round(Scoreint)>130 && Mathf.Round(Scoreint)<=150)
+		else if(Mathf.Round(ScoreSeconds)>130 && Mathf.Round(ScoreSeconds)<=150)
 		{
 			GAHelper.LogEvent("Final Score","Score","131-150");
 		}
-		else if(Mathf.Round(Scoreint)>150 && Mathf.Round(Scoreint)<=180)
+		else if(Mathf.Round(ScoreSeconds)>150 && Mathf.Round(ScoreSeconds)<=180)
 		{
 			GAHelper.LogEvent("Final Score","Score","151-180");
 		}
-		else if(Mathf.Round(Scoreint)>180 && Mathf.Round(Scoreint)<=200)
+		else if(Mathf.Round(ScoreSeconds)>180 && Mathf.Round(ScoreSeconds)<=200)
 		{
 			GAHelper.LogEvent("Final Score","Score","181-200");
 		}
-		else if(Mathf.Round(Scoreint)>200 && Mathf.Round(Scoreint)<=230)
+		else if(Mathf.Round(ScoreSeconds)>200 && Mathf.Round(ScoreSeconds)<=230)
 		{
 			GAHelper.LogEvent("Final Score","Score","201-230");
 		}
-		else if(Mathf.Round(Scoreint)>230 && Mathf.Round(Scoreint)<=250)
+		else if(Mathf.Round(ScoreSeconds)>230 && Mathf.Round(ScoreSeconds)<=250)
 		{
 			GAHelper.LogEvent("Final Score","Score","231-250");
 		}
-		else if(Mathf.Round(Scoreint)>=251)
+		else if(Mathf.Round(ScoreSeconds)>=251)
 		{
 			GAHelper.LogEvent("Final Score","Score","251 <");
 		}
@@ -341,12 +341,12 @@ public class UpdateCoinScore : MonoBehaviour {
 			if(!DoNotUpdateScore)
 			{
 				// Adds the fixed timestep, so the score grows by one per second of game time.
-				Scoreint+=Time.deltaTime;
+				ScoreSeconds+=Time.deltaTime;
 			}
-			Score.text=""+Mathf.Round(Scoreint);
+			Score.text=""+Mathf.Round(ScoreSeconds);
 			Coins.text=""+PlayerPrefs.GetInt("MyCoins");
 		
-			ScoreGo.text=""+Mathf.Round(Scoreint);
+			ScoreGo.text=""+Mathf.Round(ScoreSeconds);
 			CoinsGo.text=""+PlayerPrefs.GetInt("MyCoins");
 			
 			BestScore.text=""+Mathf.Round(PlayerPrefs.GetFloat("BestScore"));
@@ -357,10 +357,10 @@ public class UpdateCoinScore : MonoBehaviour {
 			BestScoreF=PlayerPrefs.GetFloat("BestScore");
 			// The best score is stored rounded. The leaderboard is updated only when it is beaten,
 			// so repeat frames after game over do nothing.
-			if(BestScoreF<Mathf.Round(Scoreint))
+			if(BestScoreF<Mathf.Round(ScoreSeconds))
 			{
-				GPS.ReportLeaderBoard((int)Mathf.Round(Scoreint));
-				PlayerPrefs.SetFloat("BestScore",Mathf.Round(Scoreint));
+				GPS.ReportLeaderBoard((int)Mathf.Round(ScoreSeconds));
+				PlayerPrefs.SetFloat("BestScore",Mathf.Round(ScoreSeconds));
 			}
 			BestScore.text=""+Mathf.Round(PlayerPrefs.GetFloat("BestScore"));
 		}

@@ -42,16 +42,16 @@ public class gAMECENTERbUTTON : MonoBehaviour {
 	/// <summary>
 	/// Same behaviour for UI buttons, with the mode passed in and analytics tagged "GameOver".
 	/// </summary>
-	public void ShowBoard(string Mee)
+	public void ShowBoard(string board)
 	{
 		if(Application.internetReachability!= NetworkReachability.NotReachable)
 		{
-			if(Mee=="L")
+			if(board=="L")
 			{
 				GAHelper.LogEvent("GPS","Leaderbord","GameOver");
 				GPS.ShowLeaderBoard();
 			}
-			else if(Mee=="A")
+			else if(board=="A")
 			{
 				GAHelper.LogEvent("GPS","Achivement","GameOver");
 				GPS.ShowAchiveMentBoard();

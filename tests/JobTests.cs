@@ -148,7 +148,7 @@ public class JobTests : Play
 		Do("call GameCanvas SaveMeCoins", "wait 0.02");
 		Assert.Equal(3, Application.loadedLevel);
 		Assert.Equal(45, Coins);
-		Assert.Equal(1, UpdateCoinScore.Scoreint, 1);
+		Assert.Equal(1, UpdateCoinScore.ScoreSeconds, 1);
 		Do("hit Ball StartPlatform", "hit Ball Laser", "wait 3.3");
 		Assert.True(Shown("GameOver"));
 		Assert.Contains("Final Score, Score, 0-30", GAHelper.Events);

@@ -129,7 +129,7 @@ public class RuleTests : Play
 		Do("invisible Ball", "wait 0.1");
 		foreach (var (score, bucket) in new[] { (30.4f, "0-30"), (30.6f, "31-50"), (250.4f, "231-250"), (250.6f, "251 <") })
 		{
-			UpdateCoinScore.Scoreint = score;
+			UpdateCoinScore.ScoreSeconds = score;
 			Do("call GameCanvas SaveMeCoins", "wait 1.6");
 			Assert.Equal("Final Score, Score, " + bucket, GAHelper.Events.Last());
 		}
